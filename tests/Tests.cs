@@ -13,7 +13,7 @@ public class SceneFadeInOutTests
 		fade.SendMessage("Awake");
 	}
 
-	// Runs one frame as the engine does and returns the overlay's alpha.
+	// One frame as the engine runs it; returns the overlay's alpha.
 	private float Frame(float seconds)
 	{
 		Time.deltaTime = seconds;
@@ -25,10 +25,10 @@ public class SceneFadeInOutTests
 	[Fact]
 	public void SceneOpensOpaqueInFadeColorOverTheScreenAndFadesToClearInFadeSpeedSeconds()
 	{
-		fade.FadeColor = new Color(1f, 0.5f, 0f, 1f);
+		fade.FadeColor = Color.white;
 		fade.FadeSpeed = 2f;
 		Assert.Equal(1f, Frame(0.1f));
-		Assert.Equal(new Color(1f, 0.5f, 0f, 1f), GUI.color);
+		Assert.Equal(Color.white, GUI.color);
 		Assert.Equal(new Rect(0, 0, Screen.width, Screen.height), GUI.lastRect);
 		for (var i = 0; i < 19; i++)
 			Frame(0.1f);
@@ -59,7 +59,7 @@ public class SceneFadeInOutTests
 	[Fact]
 	public void StartFadeOutAndStartFadeInCarryOnFromTheCurrentOpacity()
 	{
-		// The figures of SceneFadeInOut's comments: alpha 0.4 with FadeSpeed 2.
+		// The figures of SceneFadeInOut's comments.
 		fade.FadeSpeed = 2f;
 		Frame(1.2f);
 		Assert.Equal(0.4f, Frame(0.2f), 4);

@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine, which is not rebuilt: only the members that the scripts and
-// the start call, so that they build and run outside the engine. The host's loop drives it.
+// A plain stand-in for the Unity engine: only the members that the scripts and the start call.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -49,7 +48,6 @@ namespace UnityEngine
 	public static class GUI
 	{
 		public static Color color { get; set; }
-		// The rectangle last drawn, so that a caller can see what the overlay covers.
 		public static Rect lastRect { get; private set; }
 
 		public static void DrawTexture(Rect position, Texture2D image)
@@ -94,14 +92,13 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		// The seconds of the last frame, set by the host's loop.
 		public static float deltaTime { get; set; }
 	}
 
 	public static class Application
 	{
 		public static string loadedLevelName { get; private set; }
-		// Set by Quit, so that the host's loop ends.
+		// Ends the host's loop.
 		public static bool isQuitting { get; private set; }
 
 		public static void LoadLevel(string name)
@@ -129,14 +126,14 @@ namespace UnityEngine
 				method.Invoke(this, null);
 		}
 
-		// Runs the routine up to its first yield. The scripts yield only WaitForEndOfFrame.
+		// Every yield waits for the end of the frame.
 		public void StartCoroutine(IEnumerator routine)
 		{
 			if (routine.MoveNext())
 				waiting.Add(routine);
 		}
 
-		// The host's call after the frame's OnGUI: routines waiting for the end of the frame go on.
+		// Called by the host after the frame's OnGUI.
 		public static void EndOfFrame()
 		{
 			var routines = waiting.ToArray();
