@@ -25,7 +25,7 @@ public class SceneFadeInOut : MonoBehaviour
 	void Awake()
 	{
 		// Create the texture and fill it with a single pixel of white.
-		texture = new Texture2D(32, 32, TextureFormat.RGB24, false);
+		texture = new Texture2D(1, 1, TextureFormat.RGB24, false);
 		texture.SetPixel(0, 0, Color.white);
 		texture.Apply();
 
