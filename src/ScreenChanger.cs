@@ -36,8 +36,7 @@ public class ScreenChanger : MonoBehaviour
 		for (var i = 0;i < path.Length-3;i++)
 			str.Append(path[i] + '\\');
 		str.Append("ZundaClicker.exe");
-		var currentPath = str.ToString();
-		Process.Start(new ProcessStartInfo() { FileName = currentPath });
+		Process.Start(new ProcessStartInfo() { FileName = str.ToString() });
 		Application.Quit();
 	}
 }
